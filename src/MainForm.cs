@@ -90,7 +90,7 @@ namespace WebLogCounter
                 // every later header block in this file.
                 if(UrlHeaderIndex == -1)
                 {
-                    for(int i = 0; i < LogFields.GetUpperBound(0); i++)
+                    for(int i = 0; i <= LogFields.GetUpperBound(0); i++)
                     {
                         // The URL column's index is taken as one less than its position in the
                         // "#Fields" line, since that line starts with the "#Fields:" label itself,
