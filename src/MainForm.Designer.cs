@@ -56,6 +56,7 @@ namespace WebLogCounter
             this.HitsBeforeThisDate.Name = "HitsBeforeThisDate";
             this.HitsBeforeThisDate.Size = new System.Drawing.Size(136, 20);
             this.HitsBeforeThisDate.TabIndex = 16;
+            this.HitsBeforeThisDate.Leave += new System.EventHandler(this.HitsBeforeThisDate_Leave);
             // 
             // label2
             // 

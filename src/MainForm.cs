@@ -4,6 +4,7 @@ namespace WebLogCounter
     using System.IO;
     using System.Collections.Generic;
     using System.Configuration;
+    using System.Globalization;
     using System.Linq;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
@@ -116,7 +117,7 @@ namespace WebLogCounter
                         if (UrlDateFound) dt = Convert.ToDateTime(LogFields[0]);
 
                         // The cut-off is inclusive: a hit on the chosen date itself is counted.
-                        if (dt <= Convert.ToDateTime(HitsBeforeThisDate.Text))
+                        if (dt <= DateTime.ParseExact(HitsBeforeThisDate.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture))
                             CheckSiteHit(ref CurrentSite, LogFields, UrlHeaderIndex, ref LastSite, ref SiteHitFound);
                     }
                     else        // Check all hits
@@ -171,15 +172,15 @@ namespace WebLogCounter
         {
             if(!String.IsNullOrEmpty(HitsBeforeThisDate.Text))
             {                
-                // Only the dd/mm/yyyy shape is checked here; DateTime.TryParse then reads the text
-                // using the current culture.
+                // The dd/mm/yyyy shape is checked here; DateTime.TryParseExact then reads the text
+                // as dd/MM/yyyy, whatever the current culture.
                 Regex BeforeDateRegex = new Regex(@"\d{2}/\d{2}/\d{4}", RegexOptions.Compiled);
                 bool DateMatches =  BeforeDateRegex.Match(HitsBeforeThisDate.Text).Success;            
                 if (!DateMatches) { MessageBox.Show("Enter date in correct format (dd/mm/yyyy)."); HitsBeforeThisDate.Focus(); }
                 else
                 {
                     DateTime dt;
-                    bool IsDate = DateTime.TryParse(HitsBeforeThisDate.Text, out dt);
+                    bool IsDate = DateTime.TryParseExact(HitsBeforeThisDate.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dt);
                     if(!IsDate){ MessageBox.Show("This is not a valid date."); HitsBeforeThisDate.Focus(); }
                 }
             }

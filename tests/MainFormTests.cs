@@ -12,9 +12,9 @@ namespace WebLogCounter.Tests
     {
         private static readonly string StatFileName = ConfigurationManager.AppSettings["STAT_FILE_NAME"];
 
-        // Calls one of the form's own event handlers while a timer answers each dialog that it
-        // opens (by default, closing it); tells whether any dialog opened.
-        private static bool Run(MainForm Form, string Handler, Action<Form> Answer = null)
+        // Runs an action while a timer answers each dialog that it opens (by default, closing it);
+        // tells whether any dialog opened.
+        private static bool Run(Action Act, Action<Form> Answer = null)
         {
             bool DialogOpened = false;
             Timer Answerer = new Timer { Interval = 100 };
@@ -27,9 +27,14 @@ namespace WebLogCounter.Tests
                 }
             };
             Answerer.Start();
-            try { typeof(MainForm).GetMethod(Handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, EventArgs.Empty }); }
+            try { Act(); }
             finally { Answerer.Dispose(); }
             return DialogOpened;
+        }
+
+        private static void Handle(MainForm Form, string Handler)
+        {
+            typeof(MainForm).GetMethod(Handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, EventArgs.Empty });
         }
 
         private static string LogFolder()
@@ -52,7 +57,7 @@ namespace WebLogCounter.Tests
         private static string[] ParseAndReadStats(MainForm Form)
         {
             File.Delete(StatFileName);
-            Assert.True(Run(Form, "ParseButton_Click"));
+            Assert.True(Run(() => Handle(Form, "ParseButton_Click")));
             Assert.Equal("Finished parsing.", Form.Controls["StatusLabel"].Text);
             return File.ReadAllLines(StatFileName).OrderBy(l => l).ToArray();
         }
@@ -75,7 +80,7 @@ namespace WebLogCounter.Tests
             Form.Controls["LogFolderPath"].Text = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.Delete(StatFileName);
 
-            Assert.True(Run(Form, "ParseButton_Click"));
+            Assert.True(Run(() => Handle(Form, "ParseButton_Click")));
             Assert.False(File.Exists(StatFileName));
         }
 
@@ -84,13 +89,50 @@ namespace WebLogCounter.Tests
         {
             MainForm Form = new MainForm();
 
-            Run(Form, "SelectFolderButton_Click", Dialog =>
+            Run(() => Handle(Form, "SelectFolderButton_Click"), Dialog =>
             {
                 TreeView Folders = Dialog.Controls.OfType<TreeView>().Single();
                 Folders.SelectedNode = Folders.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Personal");
                 Dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
             });
             Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Form.Controls["LogFolderPath"].Text);
+        }
+
+        [Fact]
+        public void ParseWithACutOffCountsOnlyHitsOnOrBeforeThatDate()
+        {
+            MainForm Form = new MainForm();
+            Form.Controls["LogFolderPath"].Text = LogFolder();
+            ((CheckBox)Form.Controls["CheckFindAllHits"]).Checked = false;
+            Form.Controls["HitsBeforeThisDate"].Text = "25/01/2024";
+
+            Assert.Equal(new[] { "EXAMPLE.COM:\t1", "EXAMPLE.NET:\t1", "EXAMPLE.ORG:\t1" }, ParseAndReadStats(Form));
+        }
+
+        [Fact]
+        public void DateBoxFollowsTheCheckboxAndChecksTheDateOnLeaving()
+        {
+            MainForm Form = new MainForm();
+            CheckBox FindAllHits = (CheckBox)Form.Controls["CheckFindAllHits"];
+            TextBox DateBox = (TextBox)Form.Controls["HitsBeforeThisDate"];
+            MethodInfo OnLeave = typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<string, bool> LeaveWith = Text =>
+            {
+                DateBox.Text = Text;
+                return Run(() => OnLeave.Invoke(DateBox, new object[] { EventArgs.Empty }));
+            };
+
+            DateBox.Text = "x";
+            FindAllHits.Checked = false;
+            Assert.True(DateBox.Enabled);
+            Assert.Equal("", DateBox.Text);
+            Assert.True(LeaveWith("2024-01-25"));
+            Assert.True(LeaveWith("31/02/2024"));
+            Assert.False(LeaveWith("25/01/2024"));
+
+            FindAllHits.Checked = true;
+            Assert.False(DateBox.Enabled);
+            Assert.Equal("", DateBox.Text);
         }
     }
 }
