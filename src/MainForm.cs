@@ -84,7 +84,7 @@ namespace WebLogCounter
             while (Strings != null)
             {
                 // First, find the Url header from the '#Fields' header.
-                while((Strings = SReader.ReadLine()) != null && Strings.Substring(0, 7) != "#Fields") ;
+                while((Strings = SReader.ReadLine()) != null && !Strings.StartsWith("#Fields", StringComparison.Ordinal)) ;
                 if (Strings == null) break;
                 LogFields = Strings.Split(' ');
                 // The column index is found once, from the first "#Fields" header, and reused for
@@ -103,7 +103,7 @@ namespace WebLogCounter
                 
                 // Then parse log entries.
                 Strings = SReader.ReadLine();
-                while (Strings != null && !Strings.Substring(0,1).Equals("#"))
+                while (Strings != null && !Strings.StartsWith("#", StringComparison.Ordinal))
                 {
                     bool SiteHitFound = false;
                     LogFields = Strings.Split(' ');
@@ -134,7 +134,7 @@ namespace WebLogCounter
             // last one counted, wins; a URL can add to at most one site per line.
             foreach (string site in Sites)
             {
-                if (Strings[UrlIndex].IndexOf(site, System.StringComparison.CurrentCultureIgnoreCase) > -1)
+                if (UrlIndex < Strings.Length && Strings[UrlIndex].IndexOf(site, System.StringComparison.CurrentCultureIgnoreCase) > -1)
                 {
                     // Two lines in a row for the same site count once; LastSite only changes when
                     // a different configured site matches, so it carries across date-skipped lines

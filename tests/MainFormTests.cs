@@ -49,8 +49,9 @@ namespace WebLogCounter.Tests
                 "2024-01-25 09:00:02 GET /example.org/index.html 200\n" +
                 "2024-01-26 09:00:03 GET /example.com/index.html 200\n");
             File.WriteAllText(Path.Combine(Folder, "u_ex240121.log"),
+                "\n" +
                 "#Fields: date time cs-method cs-uri-stem\n" +
-                "2024-01-20 09:00:00 GET /example.net/a\n");
+                "2024-01-20 09:00:00 GET /example.net/a\n\n");
             return Folder;
         }
 
