@@ -31,6 +31,7 @@ namespace WebLogCounter
             if (result == DialogResult.OK)
                 this.LogFolderPath.Text = openFile.SelectedPath.Replace(@"\\", @"\");
             else { }
+            openFile.Dispose();
         }
 
         private void ParseLogs()
@@ -53,8 +54,8 @@ namespace WebLogCounter
                     this.FileCountLabel.Text = "Processing file: " + FileCount++ + " of " + AllLogFiles.Count().ToString();
                     // Lets the labels repaint between files, since parsing runs on the UI thread.
                     Application.DoEvents();
-                    ParseFile(SReader, ConfigurationManager.AppSettings["URL_HEADER"]);
-                    SReader.Close();
+                    try { ParseFile(SReader, ConfigurationManager.AppSettings["URL_HEADER"]); }
+                    finally { SReader.Close(); }
                 }
                 
                 // The statistics file is rewritten on each run, not appended to.
