@@ -26,12 +26,12 @@ namespace WebLogCounter
     
         private void SelectFolderButton_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog openFile = new FolderBrowserDialog();
-            DialogResult result = openFile.ShowDialog();
+            FolderBrowserDialog openFolder = new FolderBrowserDialog();
+            DialogResult result = openFolder.ShowDialog();
             if (result == DialogResult.OK)
-                this.LogFolderPath.Text = openFile.SelectedPath.Replace(@"\\", @"\");
+                this.LogFolderPath.Text = openFolder.SelectedPath.Replace(@"\\", @"\");
             else { }
-            openFile.Dispose();
+            openFolder.Dispose();
         }
 
         private void ParseLogs()
@@ -75,19 +75,19 @@ namespace WebLogCounter
 
         private void ParseFile(StreamReader SReader, string UrlHeader)
         {
-            string Strings = "",CurrentSite = "";
+            string Line = "",CurrentSite = "";
             DateTime dt = DateTime.Now;
             bool UrlDateFound = false;
             string[] LogFields;
             int UrlHeaderIndex = -1;
             string LastSite = "";
 
-            while (Strings != null)
+            while (Line != null)
             {
                 // First, find the Url header from the '#Fields' header.
-                while((Strings = SReader.ReadLine()) != null && !Strings.StartsWith("#Fields", StringComparison.Ordinal)) ;
-                if (Strings == null) break;
-                LogFields = Strings.Split(' ');
+                while((Line = SReader.ReadLine()) != null && !Line.StartsWith("#Fields", StringComparison.Ordinal)) ;
+                if (Line == null) break;
+                LogFields = Line.Split(' ');
                 // The column index is found once, from the first "#Fields" header, and reused for
                 // every later header block in this file.
                 if(UrlHeaderIndex == -1)
@@ -103,11 +103,11 @@ namespace WebLogCounter
                 }
                 
                 // Then parse log entries.
-                Strings = SReader.ReadLine();
-                while (Strings != null && !Strings.StartsWith("#", StringComparison.Ordinal))
+                Line = SReader.ReadLine();
+                while (Line != null && !Line.StartsWith("#", StringComparison.Ordinal))
                 {
                     bool SiteHitFound = false;
-                    LogFields = Strings.Split(' ');
+                    LogFields = Line.Split(' ');
                     
                     if (!CheckFindAllHits.Checked)
                     {
@@ -124,18 +124,18 @@ namespace WebLogCounter
                     else        // Check all hits
                         CheckSiteHit(ref CurrentSite, LogFields, UrlHeaderIndex, ref LastSite, ref SiteHitFound);
                     
-                    Strings = SReader.ReadLine();
+                    Line = SReader.ReadLine();
                 }
             }
         }
 
-        private void CheckSiteHit(ref string CurrentSite, string[] Strings, int UrlIndex, ref string LastSite, ref bool SiteHitFound)
+        private void CheckSiteHit(ref string CurrentSite, string[] LogFields, int UrlIndex, ref string LastSite, ref bool SiteHitFound)
         {
             // Sites are checked in configured order and the first matching site, not already the
             // last one counted, wins; a URL can add to at most one site per line.
             foreach (string site in Sites)
             {
-                if (UrlIndex < Strings.Length && Strings[UrlIndex].IndexOf(site, System.StringComparison.CurrentCultureIgnoreCase) > -1)
+                if (UrlIndex < LogFields.Length && LogFields[UrlIndex].IndexOf(site, System.StringComparison.CurrentCultureIgnoreCase) > -1)
                 {
                     // Two lines in a row for the same site count once; LastSite only changes when
                     // a different configured site matches, so it carries across date-skipped lines
