@@ -30,7 +30,6 @@ namespace WebLogCounter
             DialogResult result = openFolder.ShowDialog();
             if (result == DialogResult.OK)
                 this.LogFolderPath.Text = openFolder.SelectedPath.Replace(@"\\", @"\");
-            else { }
             openFolder.Dispose();
         }
 
@@ -62,7 +61,7 @@ namespace WebLogCounter
                 STWriter = new StreamWriter(ConfigurationManager.AppSettings["STAT_FILE_NAME"]);
                 foreach(KeyValuePair<string, int> KVP in SiteAndCount)
                 {
-                    STWriter.WriteLine(KVP.Key.ToString() + ":\t" + KVP.Value);
+                    STWriter.WriteLine(KVP.Key + ":\t" + KVP.Value);
                 }
                  
                 this.StatusLabel.Text = "Finished parsing.";
@@ -135,7 +134,7 @@ namespace WebLogCounter
             // last one counted, wins; a URL can add to at most one site per line.
             foreach (string site in Sites)
             {
-                if (UrlIndex < LogFields.Length && LogFields[UrlIndex].IndexOf(site, System.StringComparison.CurrentCultureIgnoreCase) > -1)
+                if (UrlIndex < LogFields.Length && LogFields[UrlIndex].IndexOf(site, StringComparison.CurrentCultureIgnoreCase) > -1)
                 {
                     // Two lines in a row for the same site count once; LastSite only changes when
                     // a different configured site matches, so it carries across date-skipped lines
@@ -166,7 +165,7 @@ namespace WebLogCounter
         {
             this.HitsBeforeThisDate.Text = "";
             // Disabled while "find all hits" is checked, since no date is then compared.
-            this.HitsBeforeThisDate.Enabled = (CheckFindAllHits.Checked)?false:true;           
+            this.HitsBeforeThisDate.Enabled = !CheckFindAllHits.Checked;           
         }
         
         private void HitsBeforeThisDate_Leave(object sender, EventArgs e)
